@@ -1,4 +1,5 @@
 using System.ComponentModel.Composition.Hosting;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Microsoft.LightSwitch.Model;
 using Xunit;
@@ -35,5 +36,19 @@ public class LoaderTests
         Assert.Equal("DocumentViewer", (string)control.Attribute("Name"));
         Assert.Equal(new[] { "LicenseKey", "ZoomFactor" },
             control.Descendants(Model + "ControlProperty").Select(property => (string)property.Attribute("Name")));
+    }
+
+    [Fact]
+    public void EveryDisplayNameResolvesThroughTheResourceManager()
+    {
+        var loader = FindLoader();
+        var resources = loader.GetModelResourceManager();
+        var names = LoadFragments(loader).SelectMany(fragment => Regex.Matches(fragment.ToString(), @"\$\((\w+)\)"))
+            .Select(match => match.Groups[1].Value).ToList();
+
+        Assert.Equal(19, names.Count);
+        Assert.All(names, name => Assert.False(string.IsNullOrEmpty(resources.GetString(name)), name));
+        Assert.Equal("Fit Page", resources.GetString("DocumentViewer_ZoomFactor_FitPage"));
+        Assert.Equal("The license key for your DocumentViewer.", resources.GetString("DocumentViewer_LicenseKey_Description"));
     }
 }
