@@ -52,12 +52,10 @@ namespace DocumentToolkit.Common.Metadata
             // DOT (.), NOT a BACKSLASH (\).
             string resourceName = string.Format("DocumentToolkit.Common.Metadata.{0}",name);
 
-            // Create a Stream instance      
-            Stream stream = assembly.GetManifestResourceStream(resourceName);
             // GetManifestResourceStream returns null when no embedded resource has exactly this
             // name, and that null is passed on as is. The stream is never disposed here, so it
             // stays open after it is handed to the enumerating caller.
-            return stream;
+            return assembly.GetManifestResourceStream(resourceName);
         }
     }
 }
